@@ -106,7 +106,7 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWClasses>
 		if (Player != null)
 			bnus = Player.getBonus(foundMov.Roll);
 
-		if (rtype == RollTypes.DW_Normal)
+		if (rtype == RollTypes.DW_Simple)
 		{
 			PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.Roll.ToUI()}: {d1} + {d2} + {bnus} = {d1 + d2 + bnus}", d1 + d2 + bnus);
 		}

@@ -30,4 +30,14 @@ namespace ObmeRa.Shared.DW
     {
         d4, d6, d8, d10, d12, d20
     }
+    /// <summary>
+    /// One member for each move of DWMovementsService's catalogue.
+    /// </summary>
+    public enum DWMovementIDs
+    {
+        DW_HackAndSlash, DW_Volley, DW_DefyDanger, DW_Defend, DW_SpoutLore, DW_DiscernRealities, DW_Parley,
+        DW_LastBreath, DW_Encumbrance, DW_MakeCamp, DW_TakeWatch, DW_PerilousJourney, DW_LevelUp, DW_EndOfSession,
+        DW_Carouse, DW_Supply, DW_Recover, DW_Recruit,
+        DW_Damage
+    }
 }

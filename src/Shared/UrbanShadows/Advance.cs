@@ -1,0 +1,7 @@
+namespace ObmeRa.Shared.UrbanShadows
+{
+    public class Advance
+    {
+        public string Description { get; set; } = "";
+    }
+}
