@@ -11,8 +11,8 @@ namespace ObmeRa.Shared.UrbanShadows
     public class Oracle
     {
         /// <summary>
-        /// Parses every embedded table once. Rows must be separated by CRLF and begin with a number
-        /// or a "from-to" range before the first space.
+        /// Parses every embedded table once. Rows are separated by line breaks (LF or CRLF) and begin
+        /// with a number or a "from-to" range before the first space.
         /// </summary>
         public Oracle()
         {
@@ -539,18 +539,17 @@ namespace ObmeRa.Shared.UrbanShadows
         private List<SimpleRow> ConvertToSimpleRow(string rawData)
         {
             var table = new List<SimpleRow>();
-            // Splitting only on CRLF means a source saved with LF line endings yields one long
-            // line, and only its first number is parsed. Leading spaces from the verbatim string's
-            // indentation are trimmed next.
-            var rows = rawData.Split("\r\n").ToList();
+            // Splitting on CR and on LF gives one row a line whatever the source's line endings,
+            // and drops empty entries. Leading spaces from the verbatim string's indentation are
+            // trimmed next.
+            var rows = rawData.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             while (rows.Count > 0)
             {
                 string nextRow = rows[0];
-                // Only spaces are trimmed; a tab or stray CR left on a line would stay in the
-                // number or the text.
+                // Only spaces are trimmed; a tab left on a line would stay in the number or the
+                // text.
                 nextRow = nextRow.Trim(' ');
-                // A line with no space gives -1 and Substring throws; an empty line, such as one
-                // after a trailing newline, fails the same way.
+                // A line with no space gives -1 and Substring throws.
                 int firstSpace = nextRow.IndexOf(' ');
                 // int.Parse throws FormatException on a non-numeric prefix, which would surface
                 // from the constructor.
@@ -586,7 +585,7 @@ namespace ObmeRa.Shared.UrbanShadows
         private List<ResultRow> ConvertoResultRow(string rawData)
         {
             var table = new List<ResultRow>();
-            var rows = rawData.Split("\r\n").ToList();
+            var rows = rawData.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             while (rows.Count > 0)
             {
                 string nextRow = rows[0].Trim(' ');
