@@ -38,13 +38,15 @@ public class DungeonWorldControllerTests
 	}
 
 	[Fact]
-	public async Task ASimpleRollSumsTwoDice()
+	public async Task ASimpleRollSumsTwoDiceAndTheBonusOfTheMovesStat()
 	{
 		var (controller, messages) = await Fighter();
+		controller.Player.Strength = 2;
 
 		await controller.RequestRoll(DWMovementsService.DWMovsReference.GetMovement(DWMovementIDs.DW_HackAndSlash), RollTypes.DW_Simple);
 
 		var n = Numbers(Regex.Match(messages.Single().CustomMessage, @"^tiró por FUE: ([1-6]) \+ ([1-6]) \+ (-?\d+) = (-?\d+)$"));
+		Assert.Equal(2, n[2]);
 		Assert.Equal(n[0] + n[1] + n[2], n[3]);
 		Assert.Equal(n[3], messages[0].Result);
 		Assert.False(messages[0].isDamage);
@@ -55,6 +57,7 @@ public class DungeonWorldControllerTests
 	{
 		var (controller, messages) = await Fighter();
 		var volley = DWMovementsService.DWMovsReference.GetMovement(DWMovementIDs.DW_Volley);
+		controller.Player.Dexterity = -1;
 
 		for (int i = 0; i < 50; i++)
 		{
@@ -69,9 +72,26 @@ public class DungeonWorldControllerTests
 				Assert.True(n[0] >= Math.Max(n[1], n[2]), msg.CustomMessage);
 			else
 				Assert.True(n[0] <= Math.Min(n[1], n[2]), msg.CustomMessage);
+			Assert.Equal(-1, n[3]);
 			Assert.Equal(n[1] + n[2] + n[3], n[4]);
 			Assert.Equal(n[4], msg.Result);
 		}
+	}
+
+	[Fact]
+	public async Task TheHandedSheetAnswersItsBonuses()
+	{
+		var (controller, _) = await Fighter();
+		controller.Player.Wisdom = 2;
+		controller.Player.Charisma = -1;
+
+		Assert.True(controller.isPlayerSet());
+		Assert.Equal(2, controller.GetBonus(DWStats.DW_WIS));
+		Assert.Equal(-1, controller.GetBonusFromPlayer("Nombre Apellido", DWStats.DW_CHA));
+		// A marker that names no single stat gives no bonus.
+		Assert.Equal(0, controller.GetBonus(DWStats.DW_DEXCONWIS));
+		Assert.Equal(-300, controller.GetBonus(ObmeRa.Shared.UrbanShadows.Characteristics.Blood));
+		Assert.Equal(-1, controller.Player.getBonus(new Roll() { Stat = DWStats.DW_CHA }));
 	}
 
 	[Fact]

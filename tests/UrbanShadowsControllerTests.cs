@@ -64,7 +64,7 @@ public class UrbanShadowsControllerTests
 	}
 
 	[Fact]
-	public async Task RollingAMoveAnnouncesTheDiceAndTheTotal()
+	public async Task RollingAMoveAddsTheBonusOfItsStat()
 	{
 		var controller = new USMainController();
 		var messages = Listen(controller);
@@ -75,9 +75,25 @@ public class UrbanShadowsControllerTests
 		var match = Regex.Match(messages.Single().CustomMessage, @"^tiró por Desatar un ataque \(\+Sangre\): ([1-6]) \+ ([1-6]) \+ (-?\d+) = (-?\d+)$");
 		Assert.True(match.Success, messages[0].CustomMessage);
 		var parts = Enumerable.Range(1, 4).Select(i => int.Parse(match.Groups[i].Value)).ToArray();
+		Assert.Equal(1, parts[2]);
 		Assert.Equal(parts[0] + parts[1] + parts[2], parts[3]);
 		Assert.Equal(parts[3], messages[0].Result);
 		Assert.Equal("Nombre Apellido", messages[0].PlayerName);
+	}
+
+	[Fact]
+	public async Task TheCurrentSheetAnswersItsBonuses()
+	{
+		var controller = new USMainController();
+		Assert.False(controller.isPlayerSet());
+		Assert.Equal(-200, controller.GetBonus(Characteristics.Blood));
+
+		await controller.CreateASheetFor_as_("Ana", AvailableArchetypes.Hunter);
+
+		Assert.True(controller.isPlayerSet());
+		Assert.Equal(1, controller.GetBonus(Characteristics.Blood));
+		Assert.Equal(-1, controller.GetBonusFromPlayer("Nombre Apellido", Characteristics.Veil));
+		Assert.Equal(-300, controller.GetBonus(DWStats.DW_STR));
 	}
 
 	[Fact]

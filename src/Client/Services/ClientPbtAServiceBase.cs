@@ -15,7 +15,7 @@ public abstract class ClientPbtAServiceBase<TMovements, TStats> : IClientPbtASer
 {
 	List<IPbtAPlayer> Players = new List<IPbtAPlayer>();
 
-	private IPbtAPlayer Player;
+	protected IPbtAPlayer Player;
 
 	public abstract Task RequestRollInternal(TMovements ID, RollTypes rType);
 	public abstract Task RequestRawRol(IPbtAPlayer player, List<DiceTypes> dices);

@@ -15,10 +15,10 @@ namespace EvraTro.DW;
 /// Dungeon World controller. It handles 2d6 rolls with advantage or disadvantage and raw damage
 /// dice, and announces results through ShowRol.
 /// </summary>
-public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWClasses>
+public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 {
 	public List<DWPlayer> Players { get; set; } = new List<DWPlayer>();
-	public DWPlayer Player;
+	public new DWPlayer Player { get => (DWPlayer)base.Player; set => base.Player = value; }
 
 	public event EventHandler<RollMessage> ShowRol;
 

@@ -16,10 +16,10 @@ namespace EvraTro.US;
 /// Urban Shadows controller. It rolls 2d6 plus the move's bonus and announces the result through
 /// ShowRol. Player is the current sheet.
 /// </summary>
-public class USMainController : ClientPbtAServiceBase<MovementIDs, AvailableArchetypes     >
+public class USMainController : ClientPbtAServiceBase<MovementIDs, Characteristics>
 {
 	public List<UrbanShadowPlayer> Players { get; set; } = new List<UrbanShadowPlayer>();
-	public UrbanShadowPlayer Player;
+	public new UrbanShadowPlayer Player { get => (UrbanShadowPlayer)base.Player; set => base.Player = value; }
 
 	public event EventHandler<RollMessage> ShowRol;
 
@@ -111,7 +111,7 @@ public class USMainController : ClientPbtAServiceBase<MovementIDs, AvailableArch
 
 		int bnus = 0;
 		if (Player != null)
-			bnus = Player.getBonus(foundMov);
+			bnus = Player.getBonus((IMovement)foundMov);
 		// Example: dice 4 and 5 with a bonus of 1 publish 4 + 5 + 1 = 10.
 		PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.ToUI()}: {d1} + {d2} + {bnus} = {d1 + d2+bnus}", d1 + d2 + bnus);
 	}
