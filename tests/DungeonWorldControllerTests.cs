@@ -1,5 +1,7 @@
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using EvraTro.DW;
+using ObmeRa.Client.Services;
 using ObmeRa.Shared;
 using ObmeRa.Shared.DW;
 using Xunit;
@@ -92,6 +94,18 @@ public class DungeonWorldControllerTests
 		Assert.Equal(0, controller.GetBonus(DWStats.DW_DEXCONWIS));
 		Assert.Equal(-300, controller.GetBonus(ObmeRa.Shared.UrbanShadows.Characteristics.Blood));
 		Assert.Equal(-1, controller.Player.getBonus(new Roll() { Stat = DWStats.DW_CHA }));
+	}
+
+	[Fact]
+	public async Task ASavedChangeReachesThePlayersJson()
+	{
+		var (controller, _) = await Fighter();
+		controller.Player.Constitution = 2;
+
+		await ((IClientPbtAService)controller).StoreChangesOn(controller.Player, "Sube uno en CON");
+
+		var saved = JsonSerializer.Deserialize<List<DWPlayer>>(controller.FullJson).Single();
+		Assert.Equal(("Ana", DWClasses.DW_Fighter, 2), (saved.PlayerName, saved.Class, saved.Constitution));
 	}
 
 	[Fact]

@@ -129,4 +129,19 @@ public class UrbanShadowsControllerTests
 		Assert.Equal(-3, controller.Player.Soul);
 		Assert.Equal(1, controller.Player.Mind);
 	}
+
+	[Fact]
+	public async Task ASavedChangeReachesThePlayersJson()
+	{
+		var controller = new USMainController();
+		await controller.CreateASheetFor_as_("Ana", AvailableArchetypes.Hunter);
+		await controller.CreateASheetFor_as_("Bea", AvailableArchetypes.Hunter);
+
+		await controller.StatPlusOneClicked(Characteristics.Blood);
+
+		var db = new FakeDB() { StoredPlayers = controller.FullJson };
+		db.Load();
+		Assert.Equal(new[] { ("Ana", 1), ("Bea", 2) }, db.LoadedPlayers.Select(p => (p.PlayerName, p.Blood)));
+		Assert.Equal(controller.Player.Debts.Count, db.LoadedPlayers[1].Debts.Count);
+	}
 }

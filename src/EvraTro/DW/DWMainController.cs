@@ -42,10 +42,12 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 
 	public async Task RequestFullPlayersJson()
 	{
+		FullJson = JsonSerializer.Serialize(Players);
 	}
 
 	public async Task StoreChangesOn(DWPlayer player, string details)
 	{
+		await RequestFullPlayersJson();
 	}
 
 	public async Task RequestRawRol(DWPlayer player, List<DiceTypes> dices)

@@ -41,10 +41,12 @@ public class USMainController : ClientPbtAServiceBase<MovementIDs, Characteristi
 
 	public async Task RequestFullPlayersJson()
 	{
+		FullJson = FakeDB.GenerateJsonFrom(Players);
 	}
 
 	public async Task StoreChangesOn(UrbanShadowPlayer player, string details)
 	{
+		await RequestFullPlayersJson();
 	}
 
 	public override async Task StoreChangesOn<T>(T player, string details)
