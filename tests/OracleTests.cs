@@ -70,11 +70,11 @@ public class OracleTests
 	}
 
 	[Fact]
-	public void AFailIdeaIsASentenceOrEmptyOutsideItsRows()
+	public void EveryFailIdeaIsASentence()
 	{
-		for (int i = 0; i < 300; i++)
+		for (int i = 0; i < 1000; i++)
 		{
-			Assert.Matches(@"^$|^[A-Z][^\n]*[.:]$", oracle.GetFailIdea());
+			Assert.Matches(@"^[A-Z][^\n]*[.:]$", oracle.GetFailIdea());
 		}
 	}
 }

@@ -13,6 +13,7 @@ public class SharedRulesTests
 		var hunter = new UrbanShadowPlayer();
 		hunter.Init();
 		hunter.StatPlusOne(Characteristics.Night);
+		(hunter.Looks, hunter.Behaviour) = ("Ojos cansados", "Callado");
 
 		var loaded = new UrbanShadowPlayer();
 		loaded.LoadFromJson(hunter.Serialize());
@@ -30,6 +31,7 @@ public class SharedRulesTests
 			Assert.Equal(hunter.BasicMovements, sheet.BasicMovements);
 			Assert.True(sheet.isPowerCheck);
 			Assert.Equal("Cristales rotos", sheet.DamageLowText);
+			Assert.Equal(("Ojos cansados", "Callado"), (sheet.Looks, sheet.Behaviour));
 		}
 		Assert.Equal(2, db.LoadedPlayers.Count);
 	}

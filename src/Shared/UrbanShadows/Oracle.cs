@@ -468,14 +468,13 @@ namespace ObmeRa.Shared.UrbanShadows
         }
 
         /// <summary>
-        /// The table is built on every call. It covers only 3 to 98; a roll outside that range
-        /// finds no row and returns an empty string via the catch in RandomSelect.
+        /// The table is built on every call. Its rows cover the whole d100, 1 to 100.
         /// </summary>
         public string GetFailIdea()
         {
             var rows = new List<ResultRow>
             {
-                new ResultRow(3,5, "A person or community you trusted loses faith in you, or acts against you."),
+                new ResultRow(1,5, "A person or community you trusted loses faith in you, or acts against you."),
                 new ResultRow(6,9, "A person or community you care about is exposed to danger."),
                 new ResultRow(10,16, "You are separated from something or someone."),
                 new ResultRow(17,23, "Your action has an unintended effect."),
@@ -488,7 +487,7 @@ namespace ObmeRa.Shared.UrbanShadows
                 new ResultRow(78,85, "A surprising development complicates your quest."),
                 new ResultRow(86,90, "It wastes resources."),
                 new ResultRow(91,94, "It forces you to act against your best intentions."),
-                new ResultRow(95,98, "A friend, companion, or ally is put in harm’s way (or you are, if alone).")
+                new ResultRow(95,100, "A friend, companion, or ally is put in harm’s way (or you are, if alone).")
             };
             return RandomSelect(rows);
         }

@@ -980,8 +980,10 @@ namespace ObmeRa.Shared.UrbanShadows
             this.Power = _player.Power;
             this.Veil = _player.Veil;
 
-            // Looks, Behaviour and the Movements catalogue are not among the copied values. They
-            // keep what this instance already held.
+            // The Movements catalogue is not among the copied values; it keeps what this
+            // instance already held.
+            this.Looks = _player.Looks;
+            this.Behaviour = _player.Behaviour;
             this.Equipe = _player.Equipe;
 
             // Clear then Add keeps the existing list instance instead of replacing it, so any
