@@ -34,14 +34,12 @@ public abstract class ClientPbtAServiceBase<TMovements, TStats> : IClientPbtASer
 		// returns a finished task without rolling.
 		if (mov is USMovement && typeof(TMovements) == typeof(MovementIDs))
 		{
-			var uMovID = uMov.ID;
-			return RequestRollInternal((TMovements)((object)uMovID), rType);
+			return RequestRollInternal((TMovements)(object)uMov.ID, rType);
 		}
 		if (mov is DWMovement && typeof(TMovements) == typeof(DWMovementIDs))
 		{
 			var dwMov = mov as DWMovement;
-			var dwMovID = dwMov.ID;
-			return RequestRollInternal((TMovements)((object)dwMovID), rType);
+			return RequestRollInternal((TMovements)(object)dwMov.ID, rType);
 		}
 		return Task.Delay(1);
 	}

@@ -52,7 +52,6 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 
 	public async Task RequestRawRol(DWPlayer player, List<DiceTypes> dices)
 	{
-		List<int> results = new List<int>();
 		int final = 0;
 		var message = $"{Player.CharacterName} tiró ";
 
@@ -94,7 +93,6 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 
 		if (!foundMov.HasRoll())
 		{
-			var player = Players.Find(x => x.CharacterName == Player.CharacterName);
 			PublishRoll(Player.CharacterName, movID, $"Quiere: {foundMov.Tittle}", 0);
 			return;
 		}
@@ -104,13 +102,13 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 		// Only advantage and disadvantage rolls use the third die. A normal roll sums d1 and d2.
 		int d3 = ObmeRa.Shared.Dices.rollD6();
 
-		int bnus = 0;
+		int bonus = 0;
 		if (Player != null)
-			bnus = Player.getBonus(foundMov.Roll);
+			bonus = Player.getBonus(foundMov.Roll);
 
 		if (rtype == RollTypes.DW_Simple)
 		{
-			PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.Roll.ToUI()}: {d1} + {d2} + {bnus} = {d1 + d2 + bnus}", d1 + d2 + bnus);
+			PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.Roll.ToUI()}: {d1} + {d2} + {bonus} = {d1 + d2 + bonus}", d1 + d2 + bonus);
 		}
 		else
 		{
@@ -121,27 +119,27 @@ public class DWMainController : ClientPbtAServiceBase<DWMovementIDs, DWStats>
 
 
 			int discarded = 0;
-			int min = 0;
-			int max = 0;
+			int higher = 0;
+			int lower = 0;
 			string rollLabel = "";
 			// Example: dice 5, 2, 4 sort to 5, 4, 2. Advantage drops 2 and sums 5 + 4;
 			// disadvantage drops 5 and sums 4 + 2.
 			if (rtype == RollTypes.DW_Adventage)
 			{
 				discarded = sorted[2];
-				min = sorted[0];
-				max = sorted[1];
+				higher = sorted[0];
+				lower = sorted[1];
 				rollLabel = "con ventaja";
 			}
 			if (rtype == RollTypes.DW_Dissadventage)
 			{
 				discarded = sorted[0];
-				min = sorted[1];
-				max = sorted[2];
+				higher = sorted[1];
+				lower = sorted[2];
 				rollLabel = "con desventaja";
 			}
 			// Any other roll type keeps zeros and an empty label, so only the bonus is published.
-			PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.Roll.ToUI()} {rollLabel} : no[{discarded}] {min} + {max} + {bnus} = {min + max + bnus}", min + max + bnus);
+			PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.Roll.ToUI()} {rollLabel} : no[{discarded}] {higher} + {lower} + {bonus} = {higher + lower + bonus}", higher + lower + bonus);
 		}
 
 

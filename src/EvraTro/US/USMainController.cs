@@ -111,11 +111,11 @@ public class USMainController : ClientPbtAServiceBase<MovementIDs, Characteristi
 		int d1 = ObmeRa.Shared.Dices.rollD6();
 		int d2 = ObmeRa.Shared.Dices.rollD6();
 
-		int bnus = 0;
+		int bonus = 0;
 		if (Player != null)
-			bnus = Player.getBonus((IMovement)foundMov);
+			bonus = Player.getBonus((IMovement)foundMov);
 		// Example: dice 4 and 5 with a bonus of 1 publish 4 + 5 + 1 = 10.
-		PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.ToUI()}: {d1} + {d2} + {bnus} = {d1 + d2+bnus}", d1 + d2 + bnus);
+		PublishRoll(Player.CharacterName, movID, $"tiró por {foundMov.ToUI()}: {d1} + {d2} + {bonus} = {d1 + d2+bonus}", d1 + d2 + bonus);
 	}
 
 }
