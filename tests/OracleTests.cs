@@ -47,7 +47,7 @@ public class OracleTests
 
 	[Theory]
 	[InlineData("ConvertToSimpleRow")]
-	[InlineData("ConvertoResultRow")]
+	[InlineData("ConvertToResultRow")]
 	public void RowsSplitOnCrlfAsOnLf(string parser)
 	{
 		var parse = typeof(Oracle).GetMethod(parser, BindingFlags.NonPublic | BindingFlags.Instance);

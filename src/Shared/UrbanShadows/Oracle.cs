@@ -16,7 +16,7 @@ namespace ObmeRa.Shared.UrbanShadows
         /// </summary>
         public Oracle()
         {
-            var rawData = @"1 Esquema
+            var actionsData = @"1 Esquema
                     2 Choque
                     3 debilitar
                     4 Iniciar
@@ -117,9 +117,9 @@ namespace ObmeRa.Shared.UrbanShadows
                     99 carga
                     100 Invocar";
             // Actions lists every value 1 to 100 once, so each roll matches exactly one row.
-            Actions = ConvertToSimpleRow(rawData);
+            Actions = ConvertToSimpleRow(actionsData);
 
-            var rawData2 = @"1 Riesgo
+            var themesData = @"1 Riesgo
                                 2 Habilidad
                                 3 Precio
                                 4 aliado
@@ -220,12 +220,12 @@ namespace ObmeRa.Shared.UrbanShadows
                                 99 Estrategia
                                 100 suministro";
             // Themes also covers 1 to 100 with one row each.
-            Themes = ConvertToSimpleRow(rawData2);
+            Themes = ConvertToSimpleRow(themesData);
 
             // Rows 1 to 30 are single numbers while later rows are ranges; ConvertToSimpleRow
             // expands each range, so "94-99 Maderas" yields six entries and carries six times the
             // weight of one number.
-            var rawdata3 = @"1 escondite
+            var locationsData = @"1 escondite
                                     2 ruina
                                     3 mina
                                     4 Residuos
@@ -284,10 +284,10 @@ namespace ObmeRa.Shared.UrbanShadows
                                     94-99 Maderas
                                     100 Anomalía";
             // The mixed single and ranged rows are why this table goes through ConvertToSimpleRow;
-            // ConvertoResultRow needs a "-" on every row.
-            Locations = ConvertToSimpleRow(rawdata3);
+            // ConvertToResultRow needs a "-" on every row.
+            Locations = ConvertToSimpleRow(locationsData);
 
-            var raw4 = @"1-2 alto
+            var descriptorsData = @"1-2 alto
                                             3-4 Remoto
                                             5-6 Expuesto
                                             7-8 pequeño
@@ -337,10 +337,10 @@ namespace ObmeRa.Shared.UrbanShadows
                                             95-96 Civilizado
                                             97-98 Desolado
                                             99-100 aislado";
-            // Every row here is a range, which ConvertoResultRow requires; a row with no "-" would
+            // Every row here is a range, which ConvertToResultRow requires; a row with no "-" would
             // throw IndexOutOfRangeException on numbers[1].
-            LocationDescriptor = ConvertoResultRow(raw4);
-            var raw5 = @"1-4 Sombrío
+            LocationDescriptor = ConvertToResultRow(descriptorsData);
+            var prefixesData = @"1-4 Sombrío
                             5-8 Verde
                             9-12 Lobo
                             13-16 Cuervo
@@ -366,8 +366,8 @@ namespace ObmeRa.Shared.UrbanShadows
                             93-96 Destruido
                             97-100 Mecha";
             // 25 rows of width four, 1-4 through 97-100, cover the whole d100.
-            NamePrefixes = ConvertoResultRow(raw5);
-            var raw6 = @"1-4 páramo
+            NamePrefixes = ConvertToResultRow(prefixesData);
+            var sufixesData = @"1-4 páramo
                             5-8 vado
                             9-12 peñasco
                             13-16 reloj
@@ -394,8 +394,8 @@ namespace ObmeRa.Shared.UrbanShadows
                             97-100 larga";
             // Same 25 four-wide ranges as the prefixes, so each half of a place name is drawn
             // uniformly.
-            NameSufixes = ConvertoResultRow(raw6);
-            string rw7 = @"1-2 Forasteros rechazados
+            NameSufixes = ConvertToResultRow(sufixesData);
+            string troubleData = @"1-2 Forasteros rechazados
                                         3-4 Descubrimiento peligroso
                                         5-6 presagios terribles
                                         7-8 Desastre natural
@@ -443,8 +443,8 @@ namespace ObmeRa.Shared.UrbanShadows
                                         91-100 Tirar dos veces";
             // The last row covers 91 to 100, so a tenth of rolls return that row's text as it
             // stands; nothing here rolls again.
-            LocationTrouble = ConvertoResultRow(rw7);
-            string rw8 = @"1-3 Obligar a una rendición.
+            LocationTrouble = ConvertToResultRow(troubleData);
+            string combatData = @"1-3 Obligar a una rendición.
                                     4-6 Coordinar con aliados.
                                     7-9 Reunir refuerzos.
                                     10-13 Apoderarse de algo o de alguien.
@@ -464,7 +464,7 @@ namespace ObmeRa.Shared.UrbanShadows
                                     100-101 Tomar una acción completamente inesperada";
             // The final row reaches 101, which a d100 never rolls unless Dices.rollD100 can return
             // it, so that row is hit only on 100.
-            CombatActions = ConvertoResultRow(rw8);
+            CombatActions = ConvertToResultRow(combatData);
         }
 
         /// <summary>
@@ -581,7 +581,7 @@ namespace ObmeRa.Shared.UrbanShadows
         /// Parses "a-b text" lines into one ResultRow per range, keeping the bounds so a lookup
         /// tests min ≤ roll ≤ max. Every line must contain a "-".
         /// </summary>
-        private List<ResultRow> ConvertoResultRow(string rawData)
+        private List<ResultRow> ConvertToResultRow(string rawData)
         {
             var table = new List<ResultRow>();
             var rows = rawData.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
@@ -610,7 +610,7 @@ namespace ObmeRa.Shared.UrbanShadows
             {
                 return Find(roll, rows).Text;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }
@@ -626,14 +626,13 @@ namespace ObmeRa.Shared.UrbanShadows
 
         /// <summary>
         /// Unlike the ResultRow overload there is no catch here, so a roll with no matching row
-        /// makes l null and throws NullReferenceException. The tables parsed here cover 1 to 100
-        /// completely.
+        /// makes Find return null and throws NullReferenceException. The tables parsed here cover 1
+        /// to 100 completely.
         /// </summary>
         private string RandomSelect(List<SimpleRow> rows)
         {
             int roll = Dices.rollD100();
-            var l = Find(roll, rows);
-            return l.Text;
+            return Find(roll, rows).Text;
         }
         private SimpleRow Find(int roll, List<SimpleRow> rows)
         {
