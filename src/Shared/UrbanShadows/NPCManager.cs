@@ -315,14 +315,14 @@ public class NPCManager
 
 	public List<string> GimmeX(NPCFields field, int amount)
 	{
-		var lools = new List<string>();
+		var draws = new List<string>();
 		// Each draw is independent, so the same entry can appear more than once. An amount of zero
 		// or less returns an empty list.
 		for (int i = 0; i < amount; i++)
 		{
-			lools.Add(Gimme(field));
+			draws.Add(Gimme(field));
 		}
-		return lools;
+		return draws;
 	}
 	/// <summary>
 	/// Shorthand for five independent draws, so repeats are possible.

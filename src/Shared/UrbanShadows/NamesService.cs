@@ -87,16 +87,13 @@ namespace ObmeRa.Shared.UrbanShadows
             // A new Random per call is seeded from the system; in .NET 6 back-to-back calls still
             // get differing sequences.
             Random rnd = new Random();
-            // These first draws are always overwritten inside the loop before use.
-            int pos = rnd.Next(Names.Count);
-            int pos2 = rnd.Next(Surnames.Count);
             var rvalue = new List<FullName>();
             for (int i = 0; i < amount; i++)
             {
-                pos = rnd.Next(Names.Count);
+                int pos = rnd.Next(Names.Count);
                 // Each read of Surnames builds a new list, so Count and the indexer below work on
                 // separate but identical copies.
-                pos2 = rnd.Next(Surnames.Count);
+                int pos2 = rnd.Next(Surnames.Count);
                 rvalue.Add(new FullName { Name = Names[pos], Surname = Surnames[pos2] });
             }
             return rvalue;

@@ -953,12 +953,12 @@ namespace ObmeRa.Shared.UrbanShadows
         /// references, so Weapons, Advances, Definitons and Debts entries are shared with the
         /// source afterwards.
         /// </summary>
-        public void CopyAllValuesFrom(IPbtAPlayer __player)
+        public void CopyAllValuesFrom(IPbtAPlayer other)
         {
             UrbanShadowPlayer _player = new UrbanShadowPlayer();
-            if (__player is UrbanShadowPlayer)
+            if (other is UrbanShadowPlayer)
             {
-                _player = __player as UrbanShadowPlayer;
+                _player = other as UrbanShadowPlayer;
             }
 
             //Asigna todas las propiedades
