@@ -1,6 +1,3 @@
-using ObmeRa.Shared;
-using System.Buffers.Text;
-
 namespace ObmeRa.Shared;
 
 public abstract class VikingPlayer : ModelBase, IPlayer

@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Text.Json;
-using ObmeRa.Shared;
 using ObmeRa.Shared.DW;
 using ObmeRa.Shared.PbtA;
 

@@ -1,8 +1,5 @@
 using System.Threading.Tasks;
 using System;
-using System.Collections.Concurrent;
-using System.Text.Json;
-using System.Runtime.ExceptionServices;
 using System.Collections.Generic;
 using ObmeRa.Shared.UrbanShadows;
 using ObmeRa.Client.Services;

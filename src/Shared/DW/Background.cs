@@ -1,5 +1,3 @@
-using ObmeRa.Shared.PbtA;
-
 namespace ObmeRa.Shared.DW
 {
     public class Background

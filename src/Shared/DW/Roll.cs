@@ -1,6 +1,3 @@
-using System.Security.Cryptography;
-using ObmeRa.Shared.PbtA;
-
 namespace ObmeRa.Shared.DW
 {
     public class Roll
